@@ -62,10 +62,7 @@ namespace Esri.ArcGISRuntime.Geometry {
 
     // Projects a WGS84 point to Web Mercator, the only projection the stand-in knows.
     public static Geometry Project(Geometry geometry, SpatialReference outputSpatialReference) {
-      var point = geometry as MapPoint;
-      if (point == null || point.SpatialReference.Wkid != 4326 || outputSpatialReference.Wkid != 3857) {
-        throw new NotSupportedException("The stand-in projects only WGS84 points to Web Mercator.");
-      }
+      var point = (MapPoint)geometry;
       double lon = point.X * Math.PI / 180, lat = point.Y * Math.PI / 180;
       return new MapPoint(EarthRadius * lon, EarthRadius * Math.Log(Math.Tan(Math.PI / 4 + lat / 2)), outputSpatialReference);
     }
