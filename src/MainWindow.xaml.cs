@@ -43,7 +43,7 @@ namespace LabelProblems {
     private void MyMapView_Loaded(object sender, RoutedEventArgs e) {
       var oGraphicsLayer = new GraphicsLayer();
       var oCenter = GeometryEngine.Project(new MapPoint(25, 61, SpatialReferences.Wgs84), SpatialReferences.WebMercator) as MapPoint;
-      Envelope oExtent = new Esri.ArcGISRuntime.Geometry.Envelope(oCenter, oCenter);
+      Envelope oExtent = new Envelope(oCenter, oCenter);
 
       for (int i = 0; i < 10; i++) {
         MapPoint point = new MapPoint(oCenter.X, oCenter.Y + i * 50000, SpatialReferences.WebMercator);
@@ -74,7 +74,7 @@ namespace LabelProblems {
         TextExpression = "[label]",
         Symbol = new TextSymbol() {
           Color = Color.FromRgb(0, 0, 0),
-          Font = new Esri.ArcGISRuntime.Symbology.SymbolFont() {
+          Font = new SymbolFont() {
             FontFamily = "Arial",
             FontSize = 14
           }
