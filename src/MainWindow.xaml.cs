@@ -73,7 +73,7 @@ namespace LabelProblems {
         LabelPlacement = LabelPlacement.PointCenterCenter,
         TextExpression = "[label]",
         Symbol = new TextSymbol() {
-          Color = Color.FromRgb(0, 0, 0),
+          Color = Colors.Black,
           Font = new SymbolFont() {
             FontFamily = "Arial",
             FontSize = 14
