@@ -66,7 +66,6 @@ namespace LabelProblems {
       };
 
       oGraphicsLayer.Labeling.IsEnabled = true;
-      var oQuickLabelClasses = oGraphicsLayer.Labeling.LabelClasses;
       var oTopLabel = new AttributeLabelClass {
         LabelPosition = LabelPosition.FixedPositionWithOverlaps,
         DuplicateLabels = DuplicateLabels.PreserveDuplicates,
@@ -81,7 +80,7 @@ namespace LabelProblems {
         }
       };
 
-      oQuickLabelClasses.Add(oTopLabel);
+      oGraphicsLayer.Labeling.LabelClasses.Add(oTopLabel);
       //Add graphics layer to the mapview
       MyMapView.Map.Layers.Add(oGraphicsLayer);
       MyMapView.SetView(oExtent);
